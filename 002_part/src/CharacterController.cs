@@ -1,0 +1,23 @@
+using System;
+
+/// <summary>
+/// Shared state enumerations; values are numbered explicitly, so serialized ones stay stable.
+/// </summary>
+[Serializable]
+public enum CharacterState
+{
+	Idle = 0,
+	Walking = 1,
+	Trotting = 2,
+	Running = 3,
+	Jumping = 4,
+}
+
+[Serializable]
+public enum MovementTransferOnJump
+{
+	None = 0,
+	InitTransfer = 1,
+	PermaTransfer = 2,
+	PermaLocked = 3,
+}
