@@ -4,6 +4,10 @@ using UnityEngine;
 [Serializable]
 public partial class AdmobBanner : MonoBehaviour
 {
+	public string publisherId;
+	public float refreshRate;
+	public string testDevice;
+
 	public AdmobBanner()
 	{
 		this.publisherId = "YOUR_PUBLISHER_ID";

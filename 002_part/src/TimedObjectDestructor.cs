@@ -7,6 +7,7 @@ public class TimedObjectDestructor : MonoBehaviour
     public bool detachChildren;
     public void Awake()
     {
+        Invoke("DestroyNow", timeOut);
     }
     
     public void DestroyNow()
