@@ -24,6 +24,13 @@ namespace UnityEngine
     {
         public float x, y, z, w;
         public static Quaternion identity => new Quaternion { w = 1 };
+
+        // Turns z degrees about z, then x about x, then y about y.
+        public static Quaternion Euler(float x, float y, float z)
+        {
+            double r = Math.PI / 360, cx = Math.Cos(x * r), sx = Math.Sin(x * r), cy = Math.Cos(y * r), sy = Math.Sin(y * r), cz = Math.Cos(z * r), sz = Math.Sin(z * r);
+            return new Quaternion { x = (float)(sx * cy * cz + cx * sy * sz), y = (float)(cx * sy * cz - sx * cy * sz), z = (float)(cx * cy * sz - sx * sy * cz), w = (float)(cx * cy * cz + sx * sy * sz) };
+        }
     }
 
     public struct Color
@@ -132,6 +139,20 @@ namespace UnityEngine
         public Quaternion rotation = Quaternion.identity;
         internal readonly List<Transform> children = new List<Transform>();
         Transform up;
+
+        // The degrees Quaternion.Euler takes; where x is 90 or -90 the turn about z is taken as 0.
+        public Vector3 eulerAngles
+        {
+            get
+            {
+                Quaternion q = rotation;
+                double d = 180 / Math.PI, sinX = 2 * (q.w * q.x - q.y * q.z);
+                if (Math.Abs(sinX) > 0.99999)
+                    return new Vector3(90 * Math.Sign(sinX), (float)(Math.Atan2(2 * (q.w * q.y - q.x * q.z), 1 - 2 * (q.y * q.y + q.z * q.z)) * d), 0);
+                return new Vector3((float)(Math.Asin(sinX) * d), (float)(Math.Atan2(2 * (q.x * q.z + q.w * q.y), 1 - 2 * (q.x * q.x + q.y * q.y)) * d), (float)(Math.Atan2(2 * (q.x * q.y + q.w * q.z), 1 - 2 * (q.x * q.x + q.z * q.z)) * d));
+            }
+            set => rotation = Quaternion.Euler(value.x, value.y, value.z);
+        }
 
         public Transform parent
         {

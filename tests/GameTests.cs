@@ -77,6 +77,17 @@ public class GameTests
         Assert.Equal(0.1f + 0.00001f, moving.step);
         Assert.Equal(4 - 0.00001f, drop.speed);
         Patrol(witch.transform, () => moving.step, -12 + 24);
+        // Vertical: up to 24 above the start, down to it, and up again.
+        moving.Vert = true;
+        witch.transform.position = new Vector3(0, 12, 0);
+        float low = 12;
+        for (int i = 0; i < 1000; i++)
+        {
+            Frames(1);
+            low = System.Math.Min(low, witch.transform.position.y);
+        }
+        Assert.InRange(low, 12 - 0.2f, 12);
+        Assert.InRange(witch.transform.position.y, low, 12 + 24 + 0.2f);
     }
 
     [Fact]
@@ -123,6 +134,9 @@ public class GameTests
         Transform item = Object.Instantiate(Program.Item("pumpkin"), new Vector3(3, 10, 0), Quaternion.identity).transform;
         Frames(1);
         Assert.Equal(10 - 0.1f, item.position.y);
+        // Turned 90 degrees about x and 180 about y, to face the camera.
+        Quaternion turn = Quaternion.Euler(90, 180, 0);
+        Assert.Equal((turn.x, turn.y, turn.z, turn.w), (item.rotation.x, item.rotation.y, item.rotation.z, item.rotation.w));
         Frames(250);
         float landed = item.position.y;
         Assert.InRange(landed, -10 - 0.1f, -10);

@@ -14,15 +14,15 @@ public class MovingPumpkin : MonoBehaviour
     public void Start()
     {
         int myrotat = 90;
-        Quaternion newrotation = transform.rotation;
+        Vector3 newrotation = transform.eulerAngles;
         float t;
         newrotation.x = t = myrotat;
-        transform.rotation = newrotation;
+        transform.eulerAngles = newrotation;
         int myrotat2 = 180;
-        Quaternion newrotation2 = transform.rotation;
+        Vector3 newrotation2 = transform.eulerAngles;
         float t2;
         newrotation2.y = t2 = myrotat2;
-        transform.rotation = newrotation2;
+        transform.eulerAngles = newrotation2;
         X = transform.localScale.x;
         Xpos = transform.position.x;
         Ypos = transform.position.y;

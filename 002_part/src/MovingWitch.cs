@@ -36,6 +36,13 @@ public class MovingWitch : MonoBehaviour
                 randomno = Random.Range((float) 1f, (float) 10f);
                 max = true;
             }
+            else
+            {
+                if(!(transform.position.y > Ypos))
+                {
+                    max = false;
+                }
+            }
         }
         else
         {
