@@ -77,7 +77,7 @@ public class GameTests
         Assert.Equal(0.1f + 0.00001f, moving.step);
         Assert.Equal(4 - 0.00001f, drop.speed);
         Patrol(witch.transform, () => moving.step, -12 + 24);
-        // Vertical: up to 24 above the start, down to it, and up again.
+        // Vertical: it turns down 24 above the start and up again at the start, never passing either.
         moving.Vert = true;
         witch.transform.position = new Vector3(0, 12, 0);
         float low = 12;
