@@ -77,7 +77,7 @@ public class GameTests
         Assert.Equal(0.1f + 0.00001f, moving.step);
         Assert.Equal(4 - 0.00001f, drop.speed);
         Patrol(witch.transform, () => moving.step, -12 + 24);
-        // Vertical: it turns down 24 above the start and up again at the start, never passing either.
+        // Vertical: back at her start height she turns up again instead of sinking on.
         moving.Vert = true;
         witch.transform.position = new Vector3(0, 12, 0);
         float low = 12;
