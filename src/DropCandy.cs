@@ -15,15 +15,14 @@ public class DropCandy : MonoBehaviour
     
     public void Update()
     {
-        candy_pos = Random.Range((float) - 14f, (float) 14f);
-        randomno = Random.Range((float) 1f, (float) 10f);
+        candy_pos = Random.Range(-14f, 14f);
+        randomno = Random.Range(1f, 10f);
         // Range 1 to 10 gives about a 2 in 9 chance per frame of dropping, and only while droped
         // is clear.
         if(!(randomno < 8) && !(droped))
         {
-            GameObject instanceCandy;
-            Vector3 candypos = new Vector3(candy_pos, (float) 14f, (float) 1f);
-            instanceCandy = (GameObject)Instantiate(prefab, candypos, Quaternion.identity);
+            Vector3 candypos = new Vector3(candy_pos, 14f, 1f);
+            Instantiate(prefab, candypos, Quaternion.identity);
             droped = true;
         }
         if(droped)

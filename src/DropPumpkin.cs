@@ -41,36 +41,34 @@ public class DropPumpkin : MonoBehaviour
         {
             drop_pumpkin = false;
             Vector3 pumpkinpos = new Vector3(droping_pos, transform.position.y - 1.5f, transform.position.z);
-            GameObject instanceCandy;
             // Under 4 drops a pumpkin, 5 to 8 a watermelon, 8 to 9 candy, and 9 up candy plus a
             // bomb. 4 to 5 drops nothing but still picks a new spot.
-            float pump_sp = (float) Random.Range((float) 1f, (float) 10f);
+            float pump_sp = Random.Range(1f, 10f);
             if(!(pump_sp >= 4))
             {
-                instanceCandy = (GameObject)Instantiate(prefab, pumpkinpos, Quaternion.identity);
+                Instantiate(prefab, pumpkinpos, Quaternion.identity);
                 GetComponent<AudioSource>().Play();
             }
             else
             {
                 if(!(pump_sp < 5) && !(pump_sp >= 8))
                 {
-                    instanceCandy = (GameObject)Instantiate(prefab_watermelon, pumpkinpos, Quaternion.identity);
+                    Instantiate(prefab_watermelon, pumpkinpos, Quaternion.identity);
                     GetComponent<AudioSource>().Play();
                 }
                 else
                 {
                     if(!(pump_sp < 8) && !(pump_sp >= 9))
                     {
-                        instanceCandy = (GameObject)Instantiate(candy, pumpkinpos, Quaternion.identity);
+                        Instantiate(candy, pumpkinpos, Quaternion.identity);
                         GetComponent<AudioSource>().Play();
                     }
                     else
                     {
                         if(!(pump_sp < 9))
                         {
-                            instanceCandy = (GameObject)Instantiate(candy, pumpkinpos, Quaternion.identity);
-                            GameObject instanceBomb;
-                            instanceBomb = (GameObject)Instantiate(bomb, pumpkinpos, Quaternion.identity);
+                            Instantiate(candy, pumpkinpos, Quaternion.identity);
+                            Instantiate(bomb, pumpkinpos, Quaternion.identity);
                             GetComponent<AudioSource>().Play();
                         }
                     }
@@ -79,11 +77,11 @@ public class DropPumpkin : MonoBehaviour
             if(!(max))
             {
                 // The next spot is half to full speed ahead, e.g. x 2 and speed 4 give 4 to 6.
-                droping_pos = Random.Range((float) transform.position.x + speed / 2, (float) transform.position.x + speed);
+                droping_pos = Random.Range(transform.position.x + speed / 2, transform.position.x + speed);
             }
             if(max)
             {
-                droping_pos = Random.Range((float) transform.position.x - speed, (float) transform.position.x - speed / 2);
+                droping_pos = Random.Range(transform.position.x - speed, transform.position.x - speed / 2);
             }
         }
     }

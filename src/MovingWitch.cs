@@ -27,13 +27,13 @@ public class MovingWitch : MonoBehaviour
     public void Update()
     {
         // These ramps run per frame, so 100000 frames add 1 to step and take 1 from dp.speed.
-        step += (float) 0.00001f;
+        step += 0.00001f;
         dp.speed = dp.speed - 0.00001f;
         if(Vert)
         {
             if(!(transform.position.y < Ypos + maxAmount))
             {
-                randomno = Random.Range((float) 1f, (float) 10f);
+                randomno = Random.Range(1f, 10f);
                 max = true;
             }
             else
@@ -49,7 +49,7 @@ public class MovingWitch : MonoBehaviour
             // At the right bound the return leg starts, and how it returns is rolled once here.
             if(!(transform.position.x < Xpos + maxAmount))
             {
-                randomno = Random.Range((float) 1f, (float) 10f);
+                randomno = Random.Range(1f, 10f);
                 max = true;
             }
             else
