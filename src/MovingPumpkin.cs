@@ -13,15 +13,11 @@ public class MovingPumpkin : MonoBehaviour
     public float step;
     public void Start()
     {
-        int myrotat = 90;
         Vector3 newrotation = transform.eulerAngles;
-        float t;
-        newrotation.x = t = myrotat;
+        newrotation.x = 90;
         transform.eulerAngles = newrotation;
-        int myrotat2 = 180;
         Vector3 newrotation2 = transform.eulerAngles;
-        float t2;
-        newrotation2.y = t2 = myrotat2;
+        newrotation2.y = 180;
         transform.eulerAngles = newrotation2;
         X = transform.localScale.x;
         Xpos = transform.position.x;
@@ -51,11 +47,9 @@ public class MovingPumpkin : MonoBehaviour
         }
         if(Vert && !(max))
         {
-            float t;
             Vector3 tmpvert;
-            t = transform.position.y - step;
             tmpvert = transform.position;
-            tmpvert.y = t;
+            tmpvert.y = transform.position.y - step;
             transform.position = tmpvert;
         }
     }

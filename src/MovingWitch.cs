@@ -65,20 +65,16 @@ public class MovingWitch : MonoBehaviour
         {
             if(!(max))
             {
-                float t;
                 Vector3 tmpvert;
-                t = transform.position.y + step;
                 tmpvert = transform.position;
-                tmpvert.y = t;
+                tmpvert.y = transform.position.y + step;
                 transform.position = tmpvert;
             }
             else
             {
-                float t;
                 Vector3 tmpvert;
-                t = transform.position.y - step;
                 tmpvert = transform.position;
-                tmpvert.y = t;
+                tmpvert.y = transform.position.y - step;
                 transform.position = tmpvert;
             }
         }
@@ -86,34 +82,27 @@ public class MovingWitch : MonoBehaviour
         {
             if(!(max))
             {
-                float t;
                 Vector3 tmpvert;
-                t = transform.position.x + step;
                 tmpvert = transform.position;
-                tmpvert.x = t;
+                tmpvert.x = transform.position.x + step;
                 transform.position = tmpvert;
-                float t2;
                 Vector3 tmpvert2;
                 // Negative scale mirrors the sprite while heading right. The return leg restores
                 // X.
-                t2 = -X;
                 tmpvert2 = transform.localScale;
-                tmpvert2.x = t2;
+                tmpvert2.x = -X;
                 transform.localScale = tmpvert2;
             }
             else
             {
-                float t3;
                 Vector3 tmpvert3;
-                float t4;
                 Vector3 tmpvert4;
                 // Above 5 it snaps back to start and moves dp's drop spot there, so DropPumpkin's
                 // floored match drops at the start.
                 if(!(randomno <= 5))
                 {
-                    t3 = Xpos;
                     tmpvert3 = transform.position;
-                    tmpvert3.x = t3;
+                    tmpvert3.x = Xpos;
                     transform.position = tmpvert3;
                     dp.droping_pos = Xpos;
                 }
@@ -122,17 +111,14 @@ public class MovingWitch : MonoBehaviour
                     // At 5 or below it walks back left by step each frame.
                     if(!(randomno > 6))
                     {
-                        t4 = transform.position.x - step;
                         tmpvert4 = transform.position;
-                        tmpvert4.x = t4;
+                        tmpvert4.x = transform.position.x - step;
                         transform.position = tmpvert4;
                     }
                 }
-                float t5;
                 Vector3 tmpvert5;
-                t5 = X;
                 tmpvert5 = transform.localScale;
-                tmpvert5.x = t5;
+                tmpvert5.x = X;
                 transform.localScale = tmpvert5;
             }
         }

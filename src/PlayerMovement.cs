@@ -15,22 +15,18 @@ public class PlayerMovement : MonoBehaviour
         // A wins when both keys are held. With neither, the last facing is kept. D mirrors.
         if(Input.GetKey("a"))
         {
-            float t;
             Vector3 tmpvert;
-            t = X;
             tmpvert = transform.localScale;
-            tmpvert.x = t;
+            tmpvert.x = X;
             transform.localScale = tmpvert;
         }
         else
         {
             if(Input.GetKey("d"))
             {
-                float t2;
                 Vector3 tmpvert2;
-                t2 = -X;
                 tmpvert2 = transform.localScale;
-                tmpvert2.x = t2;
+                tmpvert2.x = -X;
                 transform.localScale = tmpvert2;
             }
         }
